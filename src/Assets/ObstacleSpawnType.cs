@@ -1,0 +1,1 @@
+public enum ObstacleSpawnType {Challenge,Versus}
