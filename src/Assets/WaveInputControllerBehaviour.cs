@@ -261,5 +261,7 @@ public class WaveInputControllerBehaviour : MonoBehaviour {
 
 	public void resetInputTime()
 	{
+		mTimePlayerA = 0f;
+		mTimePlayerB = 0f;
 	}
 }

@@ -75,7 +75,7 @@ public class WaveQueueBehaviour : MonoBehaviour {
 		float[] arr = GetSummedHeightValueArray ();
 		int len = arr.Length;
 
-		int i = (int)Mathf.Clamp ((worldPosX - startPos) / arr.Length,0,len - 1);
+		int i = (int)Mathf.Clamp ((worldPosX - startPos) / mBlanketWidth * len,0,len - 1);
 
 		return arr[i];
 	}

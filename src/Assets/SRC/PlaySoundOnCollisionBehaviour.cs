@@ -9,6 +9,8 @@ public class PlaySoundOnCollisionBehaviour : MonoBehaviour {
     void Start () {
         GetComponent<AudioSource>().playOnAwake = false;
         GetComponent<AudioSource>().clip = sound;
+        GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("SoundVolume", 0.5f);
+        GetComponent<AudioSource>().mute = PlayerPrefs.GetInt("MuteSound", 0) == 1;
     }
 
     void OnCollisionEnter()    {
