@@ -38,7 +38,7 @@ namespace UnityEngine
 			GameObject lCopy = new GameObject(original.name + "(Clone)");
 			lCopy.transform.position = position;
 			lCopy.transform.localRotation = rotation;
-			foreach (Component lComponent in original.mComponents.Skip(1))
+			foreach (Component lComponent in original.mComponents.Where(c => !(c is Transform)))
 			{
 				Component lClone = (Component)lComponent.MemberwiseClone();
 				lClone.gameObject = lCopy;
