@@ -8,7 +8,6 @@
 using System;
 using System.Globalization;
 using System.Linq;
-using UnityEditor;
 using UnityEngine;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
@@ -18,7 +17,7 @@ Scenes.mInputType = args.Length > 1 ? Enum.Parse<InputType>(args[1]) : InputType
 Engine.BuildScene = Scenes.Build;
 Engine.Load(args.Length > 0 ? int.Parse(args[0]) : Scenes.Menu);
 string lLine;
-while (EditorApplication.isPlaying && (lLine = Console.ReadLine()) != null)
+while (!Engine.quit && (lLine = Console.ReadLine()) != null)
 {
 	string[] lWords = lLine.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 	try

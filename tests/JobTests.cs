@@ -1,5 +1,4 @@
 using System.Linq;
-using UnityEditor;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -11,7 +10,7 @@ public class JobTests
 	public JobTests()
 	{
 		PlayerPrefs.DeleteAll();
-		EditorApplication.isPlaying = true;
+		Engine.quit = false;
 		Engine.BuildScene = Scenes.Build;
 	}
 
@@ -71,6 +70,14 @@ public class JobTests
 		Frames(5);
 		Assert.NotEqual(0f, Heights()[^1]);
 		Assert.NotEqual(0f, Heights()[0]);
+		Load(Scenes.Versus, InputType.TypeA);
+		Frames(300, "q");
+		Frames(6);
+		float lSixSeconds = Heights()[0];
+		Load(Scenes.Versus, InputType.TypeA);
+		Frames(500, "q");
+		Frames(6);
+		Assert.Equal(lSixSeconds, Heights()[0]);
 	}
 
 	[Fact]
@@ -341,7 +348,7 @@ public class JobTests
 		Assert.Equal(Scenes.Challenge, Engine.sceneIndex);
 		Load(Scenes.Menu);
 		Scenes.Click("ExitButton");
-		Assert.False(EditorApplication.isPlaying);
+		Assert.True(Engine.quit);
 	}
 
 	[Fact]
@@ -362,7 +369,7 @@ public class JobTests
 	[Fact]
 	public void Job20_TextShowsOneSecondAndHidesTheNext()
 	{
-		Load(Scenes.Menu);
+		Engine.Load(Scenes.Menu);
 		Text lText = Find<Text>("PressText");
 		string lShown = lText.text;
 		int lShownFrames = 0;

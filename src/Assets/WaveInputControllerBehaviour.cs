@@ -129,7 +129,7 @@ public class WaveInputControllerBehaviour : MonoBehaviour {
 				float diff = Time.time - mStartTimeButtonPressedPlayerB;
 
 				if (diff > 3f) {
-					int value = (int)Math.Max (diff, 5f);
+					int value = (int)Math.Min (diff, 5f);
 
 					mVelocityPlayerB += 50f * value;
 				} else {

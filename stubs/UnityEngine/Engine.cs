@@ -11,6 +11,7 @@ namespace UnityEngine
 	{
 		public static Action<int> BuildScene;
 		public static int sceneIndex;
+		public static bool quit;
 		internal static int? mSceneToLoad;
 		internal static int mFrame;
 		internal static List<GameObject> mObjects = new List<GameObject>();
@@ -141,6 +142,12 @@ namespace UnityEngine
 		public static void DeleteAll() => mValues.Clear();
 	}
 
+	public static class Application
+	{
+		// The host runs no more frames once the game has quit.
+		public static void Quit() => Engine.quit = true;
+	}
+
 	public static class Debug
 	{
 		public static void Log(object message) => Console.Error.WriteLine(message);
@@ -161,17 +168,4 @@ namespace UnityEngine.SceneManagement
 		// Loaded at the end of the frame.
 		public static void LoadScene(int sceneBuildIndex) => Engine.mSceneToLoad = sceneBuildIndex;
 	}
-}
-
-namespace UnityEditor
-{
-	public static class EditorApplication
-	{
-		public static bool isPlaying = true;
-	}
-}
-
-namespace UnityEditor.SceneManagement
-{
-	public static class EditorSceneManager { }
 }

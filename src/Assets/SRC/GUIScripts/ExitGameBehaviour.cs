@@ -1,5 +1,7 @@
+#if UNITY_EDITOR
 using UnityEditor;
 using UnityEditor.SceneManagement;
+#endif
 using UnityEngine;
 
 public class ExitGameBehaviour : MonoBehaviour 
@@ -7,6 +9,10 @@ public class ExitGameBehaviour : MonoBehaviour
 
 	public void Quit()
     {
+#if UNITY_EDITOR
         EditorApplication.isPlaying = false;
+#else
+        Application.Quit();
+#endif
     }
 }
