@@ -63,8 +63,7 @@ public class LevelBoxBehaviour : MonoBehaviour
                         GameObject lWavePlane = GameObject.Find("Blanket");
                         WaveInputControllerBehaviour lWaveBehaviour = lWavePlane.GetComponent<WaveInputControllerBehaviour>();
                         lWaveBehaviour.mInputBlocked = true;
-                        IEnumerator ienumerator = RespawnBall();
-                        StartCoroutine(ienumerator);
+                        StartCoroutine(RespawnBall());
                     }
                     lObstacleActiveBoxBehaviour.Reset();
                 }

@@ -51,13 +51,11 @@ public class ObstacleActiveBoxBehaviour : MonoBehaviour
     {
         if (collision.gameObject.GetComponent<WallBehaviour>() != null)
         {
-            float lX_point = collision.gameObject.transform.position.x;
             GameObject.Destroy(collision.gameObject);
             mObstacleCount--;
         }
         if (collision.gameObject.GetComponent<FakeBallBehaviour>() != null)
         {
-            float lX_point = collision.gameObject.transform.position.x;
             GameObject.Destroy(collision.gameObject);
             mObstacleCount--;
         }
@@ -86,7 +84,6 @@ public class ObstacleActiveBoxBehaviour : MonoBehaviour
     {
         SpawnFakeBallBehaviour lSpawnFakeBallBehaviour = GameObject.FindObjectOfType<SpawnFakeBallBehaviour>();
         Vector3 lPos = transform.position;
-        BoxCollider2D lObstacleBorders = GetComponent<BoxCollider2D>();
         int lBallDirection = 1;
         lPos.y = lPos.y + 3;
 
