@@ -35,7 +35,7 @@ public class OptionsBehaviour : MonoBehaviour
                 if (!PlayerPrefs.HasKey("MuteSound"))
                     PlayerPrefs.SetInt("MuteSound", 0);
 
-                mToggleStatus = (PlayerPrefs.GetInt("MuteSound", 0) == 1) ? true : false;
+                mToggleStatus = PlayerPrefs.GetInt("MuteSound", 0) == 1;
                 if (mToggleStatus)
                 {
                     mToggle.isOn = mToggleStatus;
@@ -50,7 +50,7 @@ public class OptionsBehaviour : MonoBehaviour
                 if (!PlayerPrefs.HasKey("MuteMusic"))
                     PlayerPrefs.SetInt("MuteMusic", 0);
 
-                mToggleStatus = (PlayerPrefs.GetInt("MuteMusic", 0) == 1) ? true : false;
+                mToggleStatus = PlayerPrefs.GetInt("MuteMusic", 0) == 1;
                 if (mToggleStatus)
                 {
                     mToggle.isOn = mToggleStatus;
@@ -64,7 +64,7 @@ public class OptionsBehaviour : MonoBehaviour
                 if (!PlayerPrefs.HasKey("StaminaOn"))
                     PlayerPrefs.SetInt("StaminaOn", 1);
 
-                mToggleStatus = (PlayerPrefs.GetInt("StaminaOn", 1) == 1) ? true : false;
+                mToggleStatus = PlayerPrefs.GetInt("StaminaOn", 1) == 1;
                 if (mToggleStatus)
                 {
                     mToggle.isOn = mToggleStatus;
@@ -78,7 +78,7 @@ public class OptionsBehaviour : MonoBehaviour
                 if (!PlayerPrefs.HasKey("VsObstacleOn"))
                     PlayerPrefs.SetInt("VsObstacleOn", 1);
 
-                mToggleStatus = (PlayerPrefs.GetInt("VsObstacleOn", 1) == 1) ? true : false;
+                mToggleStatus = PlayerPrefs.GetInt("VsObstacleOn", 1) == 1;
                 if (mToggleStatus)
                 {
                     mToggle.isOn = mToggleStatus;
@@ -98,7 +98,7 @@ public class OptionsBehaviour : MonoBehaviour
         Debug.Log("Sound");
         Debug.Log(mToggle.name);
         Debug.Log(PlayerPrefs.GetInt("MuteSound", 0));
-        mToggleStatus = (PlayerPrefs.GetInt("MuteSound", 0) == 1) ? false : true;
+        mToggleStatus = PlayerPrefs.GetInt("MuteSound", 0) != 1;
         PlayerPrefs.SetInt("MuteSound", (mToggleStatus) ? 1 : 0);
     }
     public void MuteMusic(bool toggle)
@@ -106,7 +106,7 @@ public class OptionsBehaviour : MonoBehaviour
         Debug.Log("Music");
         Debug.Log(mToggle.name);
         Debug.Log(PlayerPrefs.GetInt("MuteMusic", 0));
-        mToggleStatus = (PlayerPrefs.GetInt("MuteMusic", 0) == 1) ? false : true;
+        mToggleStatus = PlayerPrefs.GetInt("MuteMusic", 0) != 1;
         PlayerPrefs.SetInt("MuteMusic", (mToggleStatus) ? 1 : 0);
     }
     public void VsObstacleOn(bool toggle)
@@ -114,7 +114,7 @@ public class OptionsBehaviour : MonoBehaviour
         Debug.Log("Obstacle");
         Debug.Log(mToggle.name);
         Debug.Log(PlayerPrefs.GetInt("VsObstacleOn", 0));
-        mToggleStatus = (PlayerPrefs.GetInt("VsObstacleOn", 0) == 1) ? false : true;
+        mToggleStatus = PlayerPrefs.GetInt("VsObstacleOn", 0) != 1;
         PlayerPrefs.SetInt("VsObstacleOn", (mToggleStatus) ? 1 : 0);
     }
 
@@ -123,7 +123,7 @@ public class OptionsBehaviour : MonoBehaviour
         Debug.Log("Stamina");
         Debug.Log(mToggle.name);
         Debug.Log(PlayerPrefs.GetInt("StaminaOn", 0));
-        mToggleStatus = (PlayerPrefs.GetInt("StaminaOn", 0) == 1) ? false : true;
+        mToggleStatus = PlayerPrefs.GetInt("StaminaOn", 0) != 1;
         PlayerPrefs.SetInt("StaminaOn", (mToggleStatus) ? 1 : 0);
     }
     public void MusicVolume(float volume)

@@ -54,7 +54,7 @@ public class SpawnBlanketBehaviour : MonoBehaviour
     {
         for (int i = 0; i < mNumElements; i++)
         {
-            float x = (float)i / (float)mNumElements * mWidth - mWidth_half;
+            float x = (float)i / mNumElements * mWidth - mWidth_half;
             float y = mYCoords[i] * mHeight;
             mColliderPoints[i] = Vector2.up * y + Vector2.right * x;
             mRendererPoints[i].x = x + transform.position.x;

@@ -60,7 +60,7 @@ public class WaveQueueBehaviour : MonoBehaviour {
 
 		for (int i = 0; i < len; i++) {
 
-			float f = (float)i / (float)(len - 1);
+			float f = (float)i / (len - 1);
 			f = Mathf.Pow (f,mExponent);
 
 			res[i] = (f * 0.8f + 0.2f) * arr [i] + ( (1f - f) * 0.8f + 0.2f ) * arr2 [len - i - 1];
