@@ -17,7 +17,7 @@ public class PlayerAnimationBehaviour : MonoBehaviour
     internal void SetLookAtPos(Vector3 position)
     {
         Vector3 direction = position - mHead.transform.position;
-        float angle = Mathf.Atan2(direction.x, direction.y) * 180.0f / Mathf.PI * mAngleMultiplicator + mAngleDifference;
+        float angle = Mathf.Atan2(direction.x, direction.y) * Mathf.Rad2Deg * mAngleMultiplicator + mAngleDifference;
         mHead.transform.localRotation = Quaternion.Euler(0, 0, angle);
     }
 }

@@ -37,7 +37,7 @@ public class WallBehaviour : MonoBehaviour {
 	void FixedUpdate() {
 		
 		mTime += Time.fixedDeltaTime;
-		transform.position = transform.position * 0f;
+		transform.position = Vector3.zero;
 
 		switch (mWallType) {
 		case WallType.Rotate:

@@ -18,6 +18,7 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
+		public static Vector3 zero => new Vector3();
 		public static Vector3 up => new Vector3(0f, 1f, 0f);
 		public static Vector3 right => new Vector3(1f, 0f, 0f);
 		public static Vector3 forward => new Vector3(0f, 0f, 1f);
@@ -58,6 +59,7 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public const float PI = MathF.PI;
+		public const float Rad2Deg = 180f / PI;
 		public static float Sin(float f) => MathF.Sin(f);
 		public static float Cos(float f) => MathF.Cos(f);
 		public static float Atan2(float y, float x) => MathF.Atan2(y, x);
