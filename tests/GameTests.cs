@@ -4,10 +4,10 @@ using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// One test a job of the game, through the example's scenes run by the stand-in's frames; the stand-in is static, so they run one at a time.
-public class JobTests
+// One test for each thing the game does, through the example's scenes run by the stand-in's frames; the stand-in is static, so they run one at a time.
+public class GameTests
 {
-	public JobTests()
+	public GameTests()
 	{
 		PlayerPrefs.DeleteAll();
 		Engine.quit = false;
@@ -33,7 +33,7 @@ public class JobTests
 	static int Obstacles() => Object.FindObjectsOfType<WallBehaviour>().Length + Object.FindObjectsOfType<FakeBallBehaviour>().Length;
 
 	[Fact]
-	public void Job01_BlanketShowsPlayerAAtItsRightEndAndBAtItsLeft()
+	public void BlanketShowsPlayerAAtItsRightEndAndBAtItsLeft()
 	{
 		Load(Scenes.Versus);
 		SpawnBlanketBehaviour lBlanket = Find<SpawnBlanketBehaviour>();
@@ -49,7 +49,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job02_HeightAtAWorldXIsThatOfTheElementUnderIt()
+	public void HeightAtAWorldXIsThatOfTheElementUnderIt()
 	{
 		Load(Scenes.Versus);
 		Frames(10, "PlayerBButton");
@@ -60,7 +60,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job03_TypeAPressAndReleaseMakesThatPlayersWave()
+	public void TypeAPressAndReleaseMakesThatPlayersWave()
 	{
 		Load(Scenes.Versus, InputType.TypeA);
 		Frames(5);
@@ -81,7 +81,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job04_TypeBHoldingRaisesTheWaveAndDrainsEnergyThatComesBack()
+	public void TypeBHoldingRaisesTheWaveAndDrainsEnergyThatComesBack()
 	{
 		Load(Scenes.Versus);
 		WaveInputControllerBehaviour lInput = Find<WaveInputControllerBehaviour>();
@@ -94,7 +94,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job04_StaminaOffKeepsEnergyFull()
+	public void StaminaOffKeepsEnergyFull()
 	{
 		PlayerPrefs.SetInt("StaminaOn", 0);
 		Load(Scenes.Versus);
@@ -104,7 +104,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job05_TypeCHoldingRaisesAndLettingGoLowersAndResetLevels()
+	public void TypeCHoldingRaisesAndLettingGoLowersAndResetLevels()
 	{
 		Load(Scenes.Versus, InputType.TypeC);
 		Frames(10, "PlayerAButton");
@@ -117,7 +117,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job06_StaminaBarsFollowTheirPlayersEnergy()
+	public void StaminaBarsFollowTheirPlayersEnergy()
 	{
 		Load(Scenes.Versus);
 		Frames(30, "PlayerAButton");
@@ -128,7 +128,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job06_StaminaBarWithNoInputControllerRemovesItself()
+	public void StaminaBarWithNoInputControllerRemovesItself()
 	{
 		Load(Scenes.Menu);
 		GameObject lBar = new GameObject("StaminaBar");
@@ -139,7 +139,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job07_MenuBlanketMovesByItself()
+	public void MenuBlanketMovesByItself()
 	{
 		Load(Scenes.Menu);
 		float[] lBefore = Find<SpawnBlanketBehaviour>().mYCoords;
@@ -148,7 +148,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job08_BallAppearsAboveTheWaterWhenTheSceneStarts()
+	public void BallAppearsAboveTheWaterWhenTheSceneStarts()
 	{
 		Load(Scenes.Challenge);
 		Assert.Single(Object.FindObjectsOfType<PlayBallBehavior>());
@@ -156,7 +156,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job09_BallLostInVersusScoresBlocksInputAndComesBack()
+	public void BallLostInVersusScoresBlocksInputAndComesBack()
 	{
 		Load(Scenes.Versus);
 		WaveInputControllerBehaviour lInput = Find<WaveInputControllerBehaviour>();
@@ -176,7 +176,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job09_SomethingElseLeavingTheLevelBoxDoesNothing()
+	public void SomethingElseLeavingTheLevelBoxDoesNothing()
 	{
 		Load(Scenes.Challenge);
 		GameObject lThing = new GameObject("Thing");
@@ -188,7 +188,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job10_BallLostInChallengeGoesBackToTheMenu()
+	public void BallLostInChallengeGoesBackToTheMenu()
 	{
 		Load(Scenes.Challenge);
 		Scenes.Out(0f);
@@ -197,7 +197,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job11_ScoresAndATimerSinceTheLastPoint()
+	public void ScoresAndATimerSinceTheLastPoint()
 	{
 		Load(Scenes.Versus);
 		Frames(100);
@@ -210,7 +210,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job11_FirstToTenEndsTheMatchInTheMenu()
+	public void FirstToTenEndsTheMatchInTheMenu()
 	{
 		Load(Scenes.Versus);
 		for (int i = 0; i < 9; i++)
@@ -225,7 +225,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job12_ObstaclesAppearAtTheirRateAndGoWhenTheyLeaveTheBox()
+	public void ObstaclesAppearAtTheirRateAndGoWhenTheyLeaveTheBox()
 	{
 		Load(Scenes.Challenge);
 		Frames(490);
@@ -243,7 +243,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job12_VsObstacleOffStopsObstaclesInVersusOnly()
+	public void VsObstacleOffStopsObstaclesInVersusOnly()
 	{
 		PlayerPrefs.SetInt("VsObstacleOn", 0);
 		Load(Scenes.Versus);
@@ -255,7 +255,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job13_WallTakesASpriteOfItsSetAndMovesAcross()
+	public void WallTakesASpriteOfItsSetAndMovesAcross()
 	{
 		Load(Scenes.Versus);
 		Find<ObstacleActiveBoxBehaviour>().SpawnWall();
@@ -268,7 +268,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job14_FakeBallTakesASpriteOfItsSet()
+	public void FakeBallTakesASpriteOfItsSet()
 	{
 		Load(Scenes.Challenge);
 		Find<ObstacleActiveBoxBehaviour>().SpawnFakeBall();
@@ -278,7 +278,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job15_OptionsShowTheSavedValueAndSaveChanges()
+	public void OptionsShowTheSavedValueAndSaveChanges()
 	{
 		PlayerPrefs.SetFloat("MusicVolume", 0.8f);
 		PlayerPrefs.SetInt("MuteSound", 1);
@@ -292,7 +292,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job15_OptionWithNoSavedValueShowsAndSavesItsDefault()
+	public void OptionWithNoSavedValueShowsAndSavesItsDefault()
 	{
 		Load(Scenes.Menu);
 		Assert.Equal(0.5f, Find<Slider>("SoundVolumeSlider").value);
@@ -304,7 +304,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job16_HandsHoldTheBlanketsEndsAndHeadsLookAtTheBall()
+	public void HandsHoldTheBlanketsEndsAndHeadsLookAtTheBall()
 	{
 		Load(Scenes.Versus);
 		Frames(20, "PlayerBButton");
@@ -321,7 +321,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job17_BackgroundLayersScrollAndWrapRound()
+	public void BackgroundLayersScrollAndWrapRound()
 	{
 		Load(Scenes.Versus);
 		ScrollBackgroundBehaviour lBackground = Find<ScrollBackgroundBehaviour>();
@@ -334,7 +334,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job18_ButtonsOpenScenesEscapeGoesBackAndExitStopsPlay()
+	public void ButtonsOpenScenesEscapeGoesBackAndExitStopsPlay()
 	{
 		Load(Scenes.Menu);
 		Scenes.Click("VersusButton");
@@ -352,7 +352,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job19_CollisionPlaysAtTheSavedSoundVolumeAndMuteSilencesIt()
+	public void CollisionPlaysAtTheSavedSoundVolumeAndMuteSilencesIt()
 	{
 		PlayerPrefs.SetFloat("SoundVolume", 0.2f);
 		Load(Scenes.Versus);
@@ -367,7 +367,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job20_TextShowsOneSecondAndHidesTheNext()
+	public void TextShowsOneSecondAndHidesTheNext()
 	{
 		Engine.Load(Scenes.Menu);
 		Text lText = Find<Text>("PressText");
@@ -383,7 +383,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job21_ObjectBobsRoundWhereItStarted()
+	public void ObjectBobsRoundWhereItStarted()
 	{
 		Load(Scenes.Menu);
 		Transform lTitle = Find<Transform>("Title");
